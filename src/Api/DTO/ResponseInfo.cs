@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace TradePlatformIntegration.Ebay.Api.DTO
+{
+    public class ResponseInfo<T>
+    {
+        public List<T> Entities { get; private set; } = new List<T>();
+        public List<string> JsonResponses { get; private set; } = new List<string>();
+    }
+}
