@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using TradePlatformIntegration.Ebay.Api;
 
 namespace TradePlatformIntegration.eBay.Api
 {
