@@ -14,6 +14,11 @@ namespace TradePlatformIntegration.Ebay.Api.Configs
             BaseUrl = "https://api.ebay.com"
         };
 
+        public static EbayConnectionConfig ForBaseUrl(string baseUrl) => new EbayConnectionConfig()
+        {
+            BaseUrl = baseUrl
+        };
+
         private EbayConnectionConfig()
         {
 

@@ -21,6 +21,12 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
                 {
                     EbayConnectionConfig = EbayConnectionConfig.ProductionConfig;
                 }
+
+                var baseUrl = section["baseUrl"];
+                if (!string.IsNullOrEmpty(baseUrl))
+                {
+                    EbayConnectionConfig = EbayConnectionConfig.ForBaseUrl(baseUrl);
+                }
             }
 
             Logger.LogInformation($"Initialize Api Connector. Environment: {EbayConnectionConfig.BaseUrl}");

@@ -30,7 +30,7 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
 
                 if (lastPayoutDate != null)
                 {
-                    filter += $"payoutDate:{lastPayoutDate:yyyy-MM-ddTHH:mm:ss.fffZ}";
+                    filter += $"payoutDate:[{lastPayoutDate:yyyy-MM-ddTHH:mm:ss.fffZ}..]";
                 }
 
                 Payouts payouts;
@@ -62,7 +62,7 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
 
                 if (lastTransactionDate != null)
                 {
-                    filter += "transactionDate:" + $"{lastTransactionDate:yyyy-MM-ddTHH:mm:ss.fffZ}";
+                    filter += "transactionDate:" + $"[{lastTransactionDate:yyyy-MM-ddTHH:mm:ss.fffZ}..]";
                 }
 
                 var limit = 200;
