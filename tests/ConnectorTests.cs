@@ -2,6 +2,7 @@ using EbayApi;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging.Abstractions;
+using Microsoft.Extensions.Logging.Testing;
 using Newtonsoft.Json;
 using System;
 using System.IO;
@@ -64,13 +65,16 @@ namespace TradePlatformIntegration.Ebay.Api.Tests
         }
 
         [Fact]
-        public async Task GetTransactions_ReadsThoseSinceTheDate()
+        public async Task GetTransactions_ReadsThoseSinceTheDate_LoggingNoToken()
         {
-            var connector = new EbayFinanceApiConnector(NullLogger<EbayFinanceApiConnector>.Instance, _configuration);
+            var logger = new FakeLogger<EbayFinanceApiConnector>();
+            var connector = new EbayFinanceApiConnector(logger, _configuration);
 
             var since = await connector.GetTransactions(Token, Start.AddDays(4));
 
             Assert.Equal(_transactionIds.Skip(4), since.Entities.Select(t => t.TransactionId));
+            Assert.Contains(logger.Collector.GetSnapshot(), r => r.Message.StartsWith("Request for process"));
+            Assert.DoesNotContain(logger.Collector.GetSnapshot(), r => r.Message.Contains(Token));
         }
 
         [Fact]

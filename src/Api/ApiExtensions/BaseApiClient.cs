@@ -48,7 +48,7 @@ namespace TradePlatformIntegration.Ebay.Api.ApiExtensions
             request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", this.Token);
             request.Headers.Add(Constants.BUSINESS_CONTEXT_HEADER_NAME, Constants.BUSINESS_CONTEXT_HEADER_VALUE);
 
-            Logger.LogDebug($"Request for process {{{LogicProcessID}}}. Url: {urlBuilder}. Request: {request}");
+            Logger.LogDebug($"Request for process {{{LogicProcessID}}}. Url: {urlBuilder}. Request: {request.Method} {request.RequestUri}");
         }
 
         protected void ProcessResponseBase(HttpClient client, HttpResponseMessage response)
