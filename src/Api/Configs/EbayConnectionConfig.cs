@@ -6,12 +6,12 @@ namespace TradePlatformIntegration.Ebay.Api.Configs
 
         public static EbayConnectionConfig SandboxConfig = new EbayConnectionConfig()
         {
-            BaseUrl = "https://api.sandbox.ebay.com"
+            BaseUrl = Constants.URL_SANDBOX
         };
 
         public static EbayConnectionConfig ProductionConfig = new EbayConnectionConfig()
         {
-            BaseUrl = "https://api.ebay.com"
+            BaseUrl = Constants.URL_PRODUCTION
         };
 
         public static EbayConnectionConfig ForBaseUrl(string baseUrl) => new EbayConnectionConfig()

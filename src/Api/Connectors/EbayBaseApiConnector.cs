@@ -17,7 +17,7 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
             if (!(section is null))
             {
                 var environment = section["environment"];
-                if (!string.IsNullOrEmpty(environment) && environment.Equals("PRODUCTION"))
+                if (!string.IsNullOrEmpty(environment) && environment.Equals(Constants.PRODUCTION_ENVIRONMENT))
                 {
                     EbayConnectionConfig = EbayConnectionConfig.ProductionConfig;
                 }
