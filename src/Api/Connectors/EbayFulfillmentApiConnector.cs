@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using TradePlatformIntegration.Ebay.Api.Configs;
-using TradePlatformIntegration.Ebay.Api.DTO;
 
 namespace TradePlatformIntegration.Ebay.Api.Connectors
 {
@@ -16,13 +15,9 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
 
         public async Task<Order> GetOrder(string token, string orderId)
         {
-            var orderResult = new ResponseInfo<Order>();
-
             using (var apiClient = new SellFulfillmentApiClient(Logger, Guid.Empty, token, EbayConnectionConfig))
             {
-                var order = await apiClient.GetOrderAsync(null, orderId);
-                orderResult.Entities.Add(order);
-                return order;
+                return await apiClient.GetOrderAsync(null, orderId);
             }
         }
 
