@@ -62,7 +62,7 @@ namespace TradePlatformIntegration.Ebay.Api.Connectors
 
                 if (lastTransactionDate != null)
                 {
-                    filter += "transactionDate:" + $"[{lastTransactionDate:yyyy-MM-ddTHH:mm:ss.fffZ}..]";
+                    filter += $"transactionDate:[{lastTransactionDate:yyyy-MM-ddTHH:mm:ss.fffZ}..]";
                 }
 
                 var limit = 200;
